@@ -1,0 +1,39 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FPSWalker: MonoBehaviour
+{
+	public float speed = 6.0f;
+	public float jumpSpeed = 8.0f;
+	public float gravity = 20.0f;
+	private Vector3 moveDirection = Vector3.zero;
+	private bool grounded = false;
+
+	public virtual void FixedUpdate()
+	{
+		// Input is read only on the ground, so velocity and jump carry through the air.
+		if (grounded)
+		{
+			moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
+			moveDirection = transform.TransformDirection(moveDirection);
+			moveDirection *= speed;
+			if (Input.GetButton("Jump")) moveDirection.y = jumpSpeed;
+		}
+		// Gravity is applied even when grounded. This keeps the controller pressed down, so
+		// CollidedBelow keeps being reported.
+		moveDirection.y -= gravity * Time.deltaTime;
+		var controller = (CharacterController) GetComponent(typeof(CharacterController));
+		var flags = controller.Move(moveDirection * Time.deltaTime);
+		grounded = ((((int) flags) & (((int) CollisionFlags.CollidedBelow))) != 0);
+	}
+
+	public virtual void Awake()
+	{
+		var controller = (CharacterController) GetComponent(typeof(CharacterController));
+		// Adds the controller that FixedUpdate expects to find.
+		if (!controller)
+		{
+			gameObject.AddComponent("CharacterController");
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SmoothFollowOnOff: MonoBehaviour
+{
+	public GameObject MC;
+	public GameObject Inside;
+	public GameObject boat1;
+	public GameObject GP;
+	public GameObject InsideCam;
+	private bool isenable;
+
+	public virtual void Start()
+	{
+		isenable = false;
+	}
+
+	public virtual void EnableSmoothFollow()
+	{
+		print("Enable Follow");
+		((SmoothFollow) MC.GetComponent(typeof(SmoothFollow))).enabled = true;
+		isenable = false;
+		InsideCam.SetActive(false);
+	}
+
+	public virtual void DisableSmoothFollow()
+	{
+		print("Disable Follow");
+		isenable = true;
+		InsideCam.SetActive(true);
+	}
+
+	public virtual void Update()
+	{
+		// While the inside view is on, the main camera is pinned to Inside's position every frame.
+		if (isenable == true)
+		{
+			MC.transform.position = Inside.transform.position;
+		}
+	}
+}
