@@ -60,7 +60,7 @@ public class Button : MonoBehaviour{
 
     }
 
-    private Rect createRect(){
+    protected Rect createRect(){
 
         // Rect is centred on the object's screen position with top-left origin; sprite pixel size
         // is passed through Utils.getX and getY before halving.

@@ -10,8 +10,8 @@ public class ExcavatorController : MonoBehaviour {
 	public float speed = 10; 
 	bool isLeftButtonDown;
 	bool isRightButtonDown;
-	public Button upButton;
-	public Button downButton;
+	public UnityEngine.UI.Button upButton;
+	public UnityEngine.UI.Button downButton;
 	public GameObject cam;
 	public GameObject cam1;
 	public GameObject sand;

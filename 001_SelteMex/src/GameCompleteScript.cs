@@ -45,6 +45,7 @@ public class GameCompleteScript : MonoBehaviour
         else
         {
             Application.LoadLevel("LevelSelectionScene");
+            return;
 		}
         MelrovikAds.logScreen("Next Level Button Click");
         GameConstants.sceneToLoad = "Level";

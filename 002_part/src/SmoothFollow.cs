@@ -41,6 +41,19 @@ public class SmoothFollow: MonoBehaviour
 	}
 
 	/// <summary>
+	/// Sent after the hand-over to the trailer (Car2); CameraSwitch1 follows the excavator again.
+	/// </summary>
+	public virtual void CameraSwitch()
+	{
+		target = trailer.transform;
+	}
+
+	public virtual void CameraSwitch1()
+	{
+		target = excavator.transform;
+	}
+
+	/// <summary>
 	/// Only 1 (excavator) and 2 (trailer) do anything. controls must have at least num+1 children:
 	/// child num-1 is hidden and child num is shown.
 	/// </summary>

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TruckController : MonoBehaviour {
+
+	public WheelCollider wheelFL;
+}
