@@ -53,7 +53,7 @@ public class iTween : MonoBehaviour
 		switch (kind)
 		{
 			case "MoveTo": from = isLocal ? transform.localPosition : transform.position; to = Replace(from, args); break;
-			case "MoveBy": from = transform.position; to = from + transform.rotation * Replace(Vector3.zero, args); break;
+			case "MoveBy": from = Vector3.zero; to = Replace(Vector3.zero, args); break;
 			case "RotateTo":
 				from = isLocal ? transform.localEulerAngles : transform.eulerAngles;
 				Vector3 end = Replace(from, args);
@@ -84,7 +84,7 @@ public class iTween : MonoBehaviour
 		switch (kind)
 		{
 			case "MoveTo": if (isLocal) transform.localPosition = v; else transform.position = v; break;
-			case "MoveBy": transform.position = v; break;
+			case "MoveBy": transform.Translate(to * (e - done)); done = e; break;
 			case "RotateTo": if (isLocal) transform.localEulerAngles = v; else transform.eulerAngles = v; break;
 			case "RotateBy": transform.Rotate(to * (e - done)); done = e; break;
 			default: transform.localScale = v; break;
