@@ -5,7 +5,7 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class SceneTest
+public abstract class SceneTest : System.IDisposable
 {
 	protected SceneTest()
 	{
@@ -16,6 +16,12 @@ public abstract class SceneTest
 		MainMenuSceneScript.disableButtons = false;
 		OnePF.OpenIAB.acceptPaymentsForTests = false;
 		GameConstants.sceneToLoad = "MainMenu";
+	}
+
+	// A script that threw during the run fails the test, as it would show in Unity's console.
+	public void Dispose()
+	{
+		Xunit.Assert.DoesNotContain(Host.errors, e => e.Contains("Exception"));
 	}
 
 	protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
