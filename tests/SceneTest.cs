@@ -21,7 +21,8 @@ public abstract class SceneTest : System.IDisposable
 	// A script that threw during the run fails the test, as it would show in Unity's console.
 	public void Dispose()
 	{
-		Xunit.Assert.DoesNotContain(Host.errors, e => e.Contains("Exception"));
+		string error = Host.errors.Find(e => e.Contains("Exception"));
+		Xunit.Assert.True(error == null, error);
 	}
 
 	protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
