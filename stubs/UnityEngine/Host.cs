@@ -303,7 +303,6 @@ namespace UnityEngine
 		{
 			GameObject clone = new GameObject(parent == null ? original.name + "(Clone)" : original.name);
 			clone.tag = original.tag;
-			clone.layer = original.layer;
 			if (!original.activeSelf) clone.SetActive(false);
 			if (parent != null) clone.transform.parent = parent;
 			clone.transform.localPosition = original.transform.localPosition;

@@ -51,7 +51,6 @@ namespace UnityEngine
 		internal bool isAsset;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }

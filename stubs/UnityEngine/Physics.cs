@@ -77,7 +77,6 @@ namespace UnityEngine
 	{
 		public Collider thisCollider;
 		public Collider otherCollider;
-		public Vector3 point;
 	}
 
 	public class Collision
@@ -92,8 +91,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -130,7 +127,7 @@ namespace UnityEngine
 				if (!miss && near < best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
@@ -169,7 +166,7 @@ namespace UnityEngine
 		{
 			foreach (var side in new[] { Tuple.Create(a, b), Tuple.Create(b, a) })
 			{
-				object arg = trigger ? (object)side.Item2 : new Collision { collider = side.Item2, contacts = new[] { new ContactPoint { thisCollider = side.Item1, otherCollider = side.Item2, point = side.Item1.transform.position } } };
+				object arg = trigger ? (object)side.Item2 : new Collision { collider = side.Item2, contacts = new[] { new ContactPoint { thisCollider = side.Item1, otherCollider = side.Item2 } } };
 				string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
 				GameObject own = side.Item1.gameObject;
 				if (own.activeInHierarchy) own.SendMessage(message, arg, false);
