@@ -81,7 +81,7 @@ namespace UnityEngine
 			realTime += dt;
 			gui.Clear();
 
-			foreach (GameObject go in objects.ToArray()) RefreshNow(go);
+			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) RefreshNow(go);
 			foreach (Behaviour b in Behaviours())
 				if (!b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start"); }
 			Each("FixedUpdate");
