@@ -6,13 +6,6 @@ using Xunit;
 
 public class BusTests : SceneTest
 {
-	static GameObject Dialog(string name, bool active = false)
-	{
-		GameObject dialog = Make(name);
-		dialog.SetActive(active);
-		return dialog;
-	}
-
 	[Fact]
 	public void StarsComeFromTheCompletionTimeTheBestIsKeptAndTheMapShowsThem()
 	{

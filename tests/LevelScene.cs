@@ -14,13 +14,6 @@ public class LevelScene : SceneTest
 
 	protected static readonly string[] LevelScenes = { "MainMenu", "LevelSelection", "Game", "Valsalin", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6" };
 
-	protected static GameObject Dialog(string name)
-	{
-		GameObject dialog = Make(name);
-		dialog.SetActive(false);
-		return dialog;
-	}
-
 	protected static WheelCollider Wheel(GameObject boat, int n) { return boat.GetComponent<CarController>().wheels[n].GetComponent<WheelCollider>(); }
 
 	static GameObject Boat(string name, float x, bool driving)

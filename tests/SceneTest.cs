@@ -46,6 +46,14 @@ public abstract class SceneTest : System.IDisposable
 		return camera;
 	}
 
+	// An object that starts hidden, as dialogs and markers do.
+	protected static GameObject Dialog(string name)
+	{
+		GameObject dialog = Make(name);
+		dialog.SetActive(false);
+		return dialog;
+	}
+
 	protected static GameObject SpriteButton(string name, float x, float y, GameObject parent = null)
 	{
 		GameObject button = Make(name, x, y, 0, parent);
