@@ -115,7 +115,8 @@ public class CameraAndEffectsTests : SceneTest
 		Host.keys.Add("space");
 		Host.Step();
 		Assert.Equal(150f, car.GetCollider(0).brakeTorque);
-		Assert.Equal(0f, car.GetCollider(0).motorTorque);
+		Assert.Equal(0f, car.GetCollider(2).motorTorque);
+		Assert.Equal(0f, car.GetCollider(3).motorTorque);
 	}
 
 	[Fact]

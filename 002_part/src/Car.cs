@@ -34,8 +34,8 @@ public class Car: MonoBehaviour
 			GetCollider(1).brakeTorque = brake;
 			GetCollider(2).brakeTorque = brake;
 			GetCollider(3).brakeTorque = brake;
-			GetCollider(0).motorTorque = 0;
-			GetCollider(1).motorTorque = 0;
+			GetCollider(2).motorTorque = 0;
+			GetCollider(3).motorTorque = 0;
 		}
 		else
 		{
