@@ -48,6 +48,7 @@ public class ConstructionTests : LevelScene
 	[Fact]
 	public void SteeringWheelDragSteersTheFrontWheelsAndReturnsToCentre()
 	{
+		Host.platform = RuntimePlatform.Android;
 		Level level = Build("Level1");
 		CarController car = level.boats[1].GetComponent<CarController>();
 		Host.mousePosition = new Vector3(140, 640 - 420, 0);
@@ -61,6 +62,20 @@ public class ConstructionTests : LevelScene
 		Host.mouseHeld = false;
 		Host.Run(0.5f);
 		Assert.Equal(0f, car.steer);
+		Host.touches.Add(new Touch { fingerId = 0, position = ScreenOf(level.gas), phase = TouchPhase.Began });
+		Host.Step();
+		Host.touches.Add(new Touch { fingerId = 1, position = new Vector2(140, 640 - 420), phase = TouchPhase.Began });
+		Host.Step();
+		Host.touches[1] = new Touch { fingerId = 1, position = new Vector2(220, 640 - 500), phase = TouchPhase.Moved };
+		Host.Step();
+		Host.Step();
+		Assert.Equal(5f, car.steer, 2);
+		Assert.Equal(9f, Wheel(level.boats[1], 2).motorTorque, 3);
+		Host.touches[1] = new Touch { fingerId = 1, position = new Vector2(220, 640 - 500), phase = TouchPhase.Ended };
+		Host.Run(0.5f);
+		Assert.Equal(0f, car.steer);
+		Assert.Equal(9f, Wheel(level.boats[1], 2).motorTorque, 3);
+		Host.touches.Clear();
 		level.boats[1].GetComponent<Rotation>().texture_steering = null;
 		Host.mouseHeld = true;
 		Host.mousePosition = new Vector3(140, 640 - 420, 0);

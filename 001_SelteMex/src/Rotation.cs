@@ -15,6 +15,7 @@ public class Rotation : MonoBehaviour {
 	private CarController car;
 	private bool isDragging;
 	private float lastPointerAngle;
+	private int fingerId;
 
 	void Start () {
 		car = GetComponent<CarController>();
@@ -25,6 +26,12 @@ public class Rotation : MonoBehaviour {
 		return new Rect(Utils.getX(40), Utils.getY(400), Utils.getX(200), Utils.getY(200));
 	}
 
+	// GUI space has its origin at the top left, so a clockwise drag raises the angle.
+	private Vector2 guiPoint(Vector2 screenPoint)
+	{
+		return new Vector2(screenPoint.x, Screen.height - screenPoint.y);
+	}
+
 	void Update () {
 		if (texture_steering == null)
 		{
@@ -33,13 +40,28 @@ public class Rotation : MonoBehaviour {
 		}
 		else
 		{
-			bool isTouching = Input.touchCount > 0;
-			bool isHeld = isTouching || Input.GetMouseButton(0);
-			bool isPressed = isTouching ? Input.GetTouch(0).phase == TouchPhase.Began : Input.GetMouseButtonDown(0);
-			Vector2 pointer = isTouching ? Input.GetTouch(0).position : (Vector2)Input.mousePosition;
-			// GUI space has its origin at the top left, so a clockwise drag raises the angle.
-			pointer.y = Screen.height - pointer.y;
 			Rect rect = wheelRect();
+			bool isHeld = Input.GetMouseButton(0);
+			bool isPressed = Input.GetMouseButtonDown(0);
+			Vector2 pointer = guiPoint(Input.mousePosition);
+			if (Input.touchCount > 0)
+			{
+				// The wheel follows the finger whose touch began on it, whatever the other fingers do.
+				isHeld = isPressed = false;
+				for (int i = 0; i < Input.touchCount; i++)
+				{
+					Touch touch = Input.GetTouch(i);
+					bool takes = !isDragging && touch.phase == TouchPhase.Began && rect.Contains(guiPoint(touch.position));
+					if (takes || (isDragging && touch.fingerId == fingerId))
+					{
+						fingerId = touch.fingerId;
+						isHeld = touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled;
+						isPressed = takes;
+						pointer = guiPoint(touch.position);
+						break;
+					}
+				}
+			}
 			float pointerAngle = Mathf.Atan2(pointer.y - (rect.y + rect.height / 2), pointer.x - (rect.x + rect.width / 2)) * Mathf.Rad2Deg;
 
 			if (!isHeld)
