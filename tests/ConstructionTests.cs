@@ -210,6 +210,7 @@ public class ConstructionTests : LevelScene
 		float turned = level.dock.Base.transform.localEulerAngles.y;
 		Assert.InRange(turned, 345f, 351f);
 		Host.Run(0.5f);
+		level.camera.GetComponent<SmoothFollow>().target = level.boats[1].transform;
 		Assert.Equal(turned, level.dock.Base.transform.localEulerAngles.y);
 		Click(level.dock.UpBeam);
 		Host.Run(1.5f);

@@ -26,6 +26,7 @@ public class SmoothFollowOnOff: MonoBehaviour
 	public virtual void DisableSmoothFollow()
 	{
 		print("Disable Follow");
+		((SmoothFollow) MC.GetComponent(typeof(SmoothFollow))).enabled = false;
 		isenable = true;
 		InsideCam.SetActive(true);
 	}
