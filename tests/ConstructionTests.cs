@@ -25,13 +25,39 @@ public class ConstructionTests : LevelScene
 		Assert.Equal(0f, Wheel(car, 2).motorTorque);
 		Release();
 		Assert.Equal(0f, Wheel(car, 0).brakeTorque);
+		Press(level.gas);
+		Host.mousePosition = new Vector3(5, 5, 0);
+		Release();
+		Assert.Equal(0f, Wheel(car, 2).motorTorque);
 	}
 
 	[Fact]
-	public void DrivingByTouchAndSteeringByTilt()
+	public void TheHornSoundsFromTheMouseAndFromATouch()
+	{
+		foreach (RuntimePlatform platform in new[] { RuntimePlatform.WindowsEditor, RuntimePlatform.Android })
+		{
+			Host.platform = platform;
+			Level level = Build("Level1");
+			CarController car = level.boats[1].GetComponent<CarController>();
+			car.hornButton = Box(Make("Horn", -2, -3), 0.25f);
+			car.hornSound = new AudioClip { name = "horn" };
+			Host.log.Clear();
+			if (platform == RuntimePlatform.Android) Host.touches.Add(new Touch { position = ScreenOf(car.hornButton), phase = TouchPhase.Began });
+			else Host.mouseHeld = true;
+			Host.mousePosition = ScreenOf(car.hornButton);
+			Host.Step();
+			Assert.True(Logged("Audio boat1 plays once horn"), platform.ToString());
+			Host.touches.Clear();
+			Host.mouseHeld = false;
+		}
+	}
+
+	[Fact]
+	public void DrivingByTouchWithFourWheelDriveAndSteeringByTilt()
 	{
 		Host.platform = RuntimePlatform.Android;
 		PlayerPrefs.SetInt("steering", 1);
+		PlayerPrefs.SetInt("fourwheeldrive", 1);
 		Level level = Build("Level1");
 		GameObject car = level.boats[1];
 		Host.acceleration = new Vector3(0.5f, 0, 0);
@@ -40,6 +66,12 @@ public class ConstructionTests : LevelScene
 		Assert.Equal(9f, Wheel(car, 2).motorTorque, 3);
 		Assert.Equal(10f, Wheel(car, 0).steerAngle, 3);
 		Assert.Equal(10f, car.GetComponent<CarController>().frdisks[1].localEulerAngles.y, 2);
+		Assert.Equal(9f, Wheel(car, 0).motorTorque, 3);
+		Host.touches.Add(new Touch { fingerId = 1, position = ScreenOf(level.brake), phase = TouchPhase.Began });
+		Host.Step();
+		Assert.Equal(100f, Wheel(car, 0).brakeTorque, 3);
+		Assert.Equal(0f, Wheel(car, 0).motorTorque);
+		Assert.Equal(0f, Wheel(car, 1).motorTorque);
 		Host.touches[0] = new Touch { position = ScreenOf(level.gas), phase = TouchPhase.Ended };
 		Host.Step();
 		Assert.Equal(0f, Wheel(car, 2).motorTorque);
@@ -144,6 +176,10 @@ public class ConstructionTests : LevelScene
 		level.hub.SetGameOverWithCrash(1);
 		Assert.False(level.hub.levelCompleteDialog.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("Level1Stars"));
+		level = Build("Level1", 2);
+		level.hub.GetComponent<GameTimer>().Increment(5);
+		Host.Run(3);
+		Assert.False(level.hub.levelFailedDialog.activeSelf);
 	}
 
 	[Fact]
@@ -174,6 +210,7 @@ public class ConstructionTests : LevelScene
 	public void CameraButtonSwitchesBetweenTheInsideAndTheFollowingView()
 	{
 		Level level = Build("Level1");
+		level.camera.GetComponent<SmoothFollow>().target = level.boats[1].transform;
 		Click(level.cameraButton);
 		Assert.True(level.hub.CameraClick);
 		Host.Step();
@@ -210,7 +247,6 @@ public class ConstructionTests : LevelScene
 		float turned = level.dock.Base.transform.localEulerAngles.y;
 		Assert.InRange(turned, 345f, 351f);
 		Host.Run(0.5f);
-		level.camera.GetComponent<SmoothFollow>().target = level.boats[1].transform;
 		Assert.Equal(turned, level.dock.Base.transform.localEulerAngles.y);
 		Click(level.dock.UpBeam);
 		Host.Run(1.5f);
@@ -279,6 +315,7 @@ public class ConstructionTests : LevelScene
 
 		level.boats[1].transform.position = new Vector3(30, -100, 0);
 		Dock(level, level.switchCar2);
+		float beam = level.dock.MainBeam.transform.localEulerAngles.x;
 		level.bucket.transform.position = level.truck.transform.position;
 		Host.Step();
 		Assert.True(pick.TruckSand.activeSelf);
@@ -286,6 +323,7 @@ public class ConstructionTests : LevelScene
 		Assert.True(level.boats[2].GetComponent<Detection>().TruckDone);
 		Assert.True(level.parkingPointer.activeSelf);
 		Host.Run(3.2f);
+		Assert.Equal(beam + 10.8f, level.dock.MainBeam.transform.localEulerAngles.x, 1);
 		Assert.True(level.hub.levelCompleteDialog.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt("Level1Stars"));
 	}

@@ -70,11 +70,11 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void TapToPlayLoadsLevelSelection()
 	{
-		Scenes("Splash", "Level Selection Scene");
+		Scenes("Splash", "LevelSelectionScene");
 		Add<PlayClick>("Tap");
 		Host.Step();
 		Host.Click(new Vector2(100, 100));
-		Assert.Equal("Level Selection Scene", Application.loadedLevelName);
+		Assert.Equal("LevelSelectionScene", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -240,6 +240,16 @@ public class MenuTests : SceneTest
 		LevelSelectionSceneScript s = ConstructionLevelSelection();
 		Click(s.Valsalin2);
 		Assert.Equal("Valsalin2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ConstructionLevelSelectionTellsTheAdSdkOfPauseAndResume()
+	{
+		LevelSelectionSceneScript s = ConstructionLevelSelection();
+		s.gameObject.SendMessage("OnApplicationPause", true);
+		s.gameObject.SendMessage("OnApplicationPause", false);
+		Assert.True(Logged("MelrovikAds pause True"));
+		Assert.True(Logged("MelrovikAds pause False"));
 	}
 
 	static ValsalinScene Areas()

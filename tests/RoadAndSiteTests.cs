@@ -28,15 +28,12 @@ public class RoadAndSiteTests : LevelScene
 
 	static void Set(object target, string field, object value) { target.GetType().GetField(field).SetValue(target, value); }
 
-	[Fact]
-	public void RoadStagesOpenInTurnHandOnToEachVehicleAndThePainterFinishesAtTheParking()
+	// The road objective with its four lanes, three white lines and markers, with boat2 driving.
+	static RoadObjectiveScript Road(Level level)
 	{
-		Level level = Build("Level6");
 		level.boats[1].SetActive(false);
 		level.hub.selectedCar = level.boats[2];
 		level.boats[2].GetComponent<CarController>().enabled = true;
-		foreach (string wheel in new[] { "Boat3_BackLeftCopy", "Boat3_BackRightCopy", "Boat3_BackLeftCopy2", "Boat3_BackRightCopy2" })
-			Make(wheel, 80, -100, 0, level.boats[4]);
 		RoadObjectiveScript road = Add<RoadObjectiveScript>("Road");
 		GameObject lane1 = Lane("Lane1SmallGray", 0, typeof(SandDrop), true), lane2 = Lane("Lane2SmallGray", 20, typeof(SandDrop), true);
 		GameObject roller1 = Lane("Lane1RollerGray", 0, typeof(RollerScript), false), roller2 = Lane("Lane2RollerGray", 20, typeof(RollerScrip2), false);
@@ -84,6 +81,18 @@ public class RoadAndSiteTests : LevelScene
 		road.ParkingArea.transform.position = new Vector3(80, -100, 120);
 		road.RoadPatchFinal = Dialog("Road Patch Final");
 		road.GP = level.hub.gameObject;
+		return road;
+	}
+
+	[Fact]
+	public void RoadStagesOpenInTurnHandOnToEachVehicleAndThePainterFinishesAtTheParking()
+	{
+		Level level = Build("Level6");
+		foreach (string wheel in new[] { "Boat3_BackLeftCopy", "Boat3_BackRightCopy", "Boat3_BackLeftCopy2", "Boat3_BackRightCopy2" })
+			Make(wheel, 80, -100, 0, level.boats[4]);
+		RoadObjectiveScript road = Road(level);
+		GameObject lane1 = road.Lane1SmallGray, roller1 = road.Lane1RollerGray, roller2 = road.Lane2RollerGray;
+		GameObject tipper = GameObject.Find("Tipper"), dust = GameObject.Find("Dust");
 
 		Drive(level.boats[2], 0, 10);
 		Assert.Equal("Up", tipper.animation.playing);
@@ -117,6 +126,33 @@ public class RoadAndSiteTests : LevelScene
 		level.boats[4].transform.position = road.ParkingArea.transform.position;
 		Host.Step();
 		Assert.True(level.hub.levelCompleteDialog.activeSelf);
+	}
+
+	[Fact]
+	public void AtLevelThreeTheFirstLaneOpensTheParkingAndKeepsTheSecondLaneClosed()
+	{
+		RoadObjectiveScript road = Road(Build("Level3"));
+		Drive(road.Car2, 0, 10);
+		Assert.True(road.ParkingArea.activeSelf);
+		Host.Step();
+		Assert.False(road.Lane2SmallGray.activeSelf);
+	}
+
+	[Fact]
+	public void ARollerPieceNamedForLaneTwoSwapsOnlyTheLaneTwoPiece()
+	{
+		GameObject lane1 = Make("Lane1SmallGray"), lane2 = Make("Lane2SmallGray");
+		GameObject gray = Make("Lane2RollerGray", 0, 0, 0, lane2);
+		gray.AddComponent<MeshRenderer>();
+		GameObject piece = Box(Make("Lane2RollerGray", 0, -100, 0), 1, true);
+		piece.AddComponent<MeshRenderer>().enabled = false;
+		RollerScript roller = piece.AddComponent<RollerScript>();
+		roller.Lane1SmallGray = lane1;
+		roller.Lane2SmallGray = lane2;
+		Body(Make("boat3", 0, -100, 0));
+		Host.Step();
+		Assert.False(gray.renderer.enabled);
+		Assert.True(piece.renderer.enabled);
 	}
 
 	[Fact]
@@ -280,13 +316,21 @@ public class RoadAndSiteTests : LevelScene
 		Assert.True(truck.levelCompleteDialog.activeSelf);
 	}
 
+	class ResetCount : MonoBehaviour
+	{
+		public int calls;
+		void ResetTarget(int num) { calls++; }
+	}
+
 	[Fact]
-	public void FinalParkingElsewhereMovesTheCameraOnToTheExcavator()
+	public void FinalParkingElsewhereMovesTheCameraOnToTheExcavatorOnce()
 	{
 		SmoothFollow follow = FollowCamera();
+		ResetCount resets = follow.gameObject.AddComponent<ResetCount>();
 		BrickWallCollisionDetection truck = BrickTruck();
 		Visit(truck.gameObject, 60);
 		Host.Run(1.1f);
+		Assert.Equal(1, resets.calls);
 		Assert.False(truck.levelCompleteDialog.activeSelf);
 		Assert.Same(follow.excavator.transform, follow.target);
 		Assert.True(follow.excavator.activeSelf);

@@ -10,6 +10,7 @@ public class BrickWallCollisionDetection : MonoBehaviour
 	bool bool1,bool2,bool3,bool4;
 	public GameObject levelCompleteDialog;
 	private int counter;
+	private bool parked;
 	
 	/// <summary>
 	/// The parking target and arrow stay hidden until the bricks have been hit.
@@ -67,12 +68,14 @@ public class BrickWallCollisionDetection : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// This is checked on every physics step while the truck remains inside FinalParking.
+	/// This is checked on every physics step while the truck remains inside FinalParking; the
+	/// delayed reset starts only once.
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
-		if(other.transform.name.Equals("FinalParking"))
+		if(other.transform.name.Equals("FinalParking") && !parked)
 		{
+			parked = true;
 			Debug.Log(other.transform.name);
 			gameObject.GetComponent<Rigidbody>().isKinematic = false;
 			StartCoroutine(ResetTarget(1.0f));

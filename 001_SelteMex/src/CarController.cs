@@ -293,6 +293,8 @@ public class CarController : MonoBehaviour {
 	public void isGameStarted(bool temp)
 	{
 		isGameStart = temp;
+		StartTheCar = temp;
+		EngineStart = !temp;
 	}
 
 	void Awake()
@@ -325,11 +327,12 @@ public class CarController : MonoBehaviour {
 			Touch touch;
 			int touchCount = Input.touchCount; 
 			
-			// On platforms 11 and 8 no touch means every control is released, so lifting a finger
-			// off-screen still stops gas and brake.
+			// On platforms 11 and 8 no touch, and with the mouse no button held, means every control
+			// is released, so lifting a finger off-screen or releasing the button off the control
+			// still stops gas and brake.
 			if (touchCount == 0)
 			{
-				if(platform == 11 || platform == 8)
+				if(platform == 11 || platform == 8 || !Input.GetMouseButton(0))
 				{
 					power = 0;
 					brake = 0;
@@ -353,7 +356,7 @@ public class CarController : MonoBehaviour {
 					if(Input.GetMouseButton(0))
 					{
 						// In the mouse path the horn needs EngineStart false, but the touch path
-						// checks StartTheCar instead.
+						// checks StartTheCar instead; isGameStarted sets both.
 						if(hit.collider.gameObject == hornButton && !EngineStart)
 						{
 							audio.PlayOneShot(hornSound);
@@ -574,14 +577,16 @@ public class CarController : MonoBehaviour {
 				GetCollider(1).steerAngle  = Input.acceleration.x*20;
 			}
 			
-			// While braking the driven rear wheels get no motor torque, so gas and brake never
-			// fight; front motor torque is left as it was.
+			// While braking no wheel gets motor torque, so gas and brake never fight, with four-wheel
+			// drive too.
 			if(brake> 0)
 			{
 				GetCollider(0).brakeTorque = brake;
 				GetCollider(1).brakeTorque = brake;
 				GetCollider(2).brakeTorque = brake;
 				GetCollider(3).brakeTorque = brake;
+				GetCollider(0).motorTorque  = 0.0f;
+				GetCollider(1).motorTorque  = 0.0f;
 				GetCollider(2).motorTorque  = 0.0f;
 				GetCollider(3).motorTorque  = 0.0f;
 			}

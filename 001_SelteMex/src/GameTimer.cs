@@ -22,7 +22,7 @@ public class GameTimer : MonoBehaviour {
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));		
 		texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D));		
 		texture_gameplay_timerbar_back = (Texture2D)Resources.Load("GamePlay/timebar_back", typeof(Texture2D));
-		timebar_rect = new Rect(Utils.getX(410),Utils.getY(547),Utils.getX(texture_gameplay_timebar.width),Utils.getX(texture_gameplay_timebar.height));
+		timebar_rect = new Rect(Utils.getX(410),Utils.getY(547),Utils.getX(texture_gameplay_timebar.width),Utils.getY(texture_gameplay_timebar.height));
 	}
 
 	public void ResetTime(){
@@ -37,8 +37,8 @@ public class GameTimer : MonoBehaviour {
 		DrawBackground(400, 540, texture_gameplay_timerbar_back, -5,-5);
 		DrawTimeBarBackground(600,20,texture_gameplay_timebar,  -5,-5);
 		DrawBackground(350,510, texture_gameplay_timebar_clock, -10,-10);			
-		// Toggle returns true once every timeDelay seconds. isGameOver is set before the message,
-		// so the crash is sent only once.
+		// Toggle returns true once every timeDelay seconds while started. isGameOver is set before
+		// the message, so the crash is sent only once.
 		if(Toggle() && !GamePlayScript.isGameOver){			
 			GamePlayScript.isGameOver = true;
 			GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", 2);						
@@ -130,7 +130,7 @@ public class GameTimer : MonoBehaviour {
 	}
 
 	public bool Toggle(){		
-		if(!this.isPaused){
+		if(!this.isPaused && isStarted){
 			seconds = Time.timeSinceLevelLoad-start - paused_seconds;
 			
 			if((seconds-startTime) >= timeDelay){

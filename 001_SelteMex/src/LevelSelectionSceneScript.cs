@@ -139,7 +139,7 @@ public class LevelSelectionSceneScript : MonoBehaviour,IuserInIcentivizedCallbac
 	private void OnApplicationQuit(){
 		MelrovikAds.onApplicationQuit ();
 	}
-	private void onApplicationPause(bool isPaused){
+	private void OnApplicationPause(bool isPaused){
 		MelrovikAds.onApplicationPause (isPaused);
 	}
 	

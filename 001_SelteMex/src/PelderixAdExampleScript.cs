@@ -8,11 +8,16 @@ using SelteMex;
 public class PelderixAdExampleScript : MonoBehaviour, IuserInIcentivizedCallback {
 
 	/// <summary>
-	/// Subscribes to sign-in results, and both handlers only log.
+	/// Subscribes to sign-in results, and both handlers only log. OnDestroy unsubscribes them.
 	/// </summary>
 	void Start () {
 				GooglePlayCenterWrapper.onSignInFailedEvent += GoogleGameCenterSignInFailed;
 				GooglePlayCenterWrapper.onSignInSucceededEvent += GoogleGameCenterSignInSucceded;
+	}
+
+	void OnDestroy () {
+				GooglePlayCenterWrapper.onSignInFailedEvent -= GoogleGameCenterSignInFailed;
+				GooglePlayCenterWrapper.onSignInSucceededEvent -= GoogleGameCenterSignInSucceded;
 	}
 
 		public void GoogleGameCenterSignInFailed ()

@@ -12,7 +12,7 @@ public class PlayClick : MonoBehaviour {
 		// Fires once per press anywhere; the scene name must be in the build.
 		if (Input.GetMouseButtonDown(0))
 		{
-			Application.LoadLevel("Level Selection Scene");
+			Application.LoadLevel("LevelSelectionScene");
 		}
 	}
 }

@@ -80,8 +80,13 @@ public class RateusScript : MonoBehaviour {
 	}
 
 	public void SendFeedbackMail() {
-			// Goes through the Android Java bridge, so it needs the Android player. This Java
-			// class must be present in the build.
+			// The iPhone player sends it through the native mail plug-in. Elsewhere it goes through
+			// the Android Java bridge, whose Java class must be present in the build.
+			if(Application.platform == RuntimePlatform.IPhonePlayer)
+			{
+				sendMail(AdNetworkID_Android.EMAIL_SUBJECT);
+				return;
+			}
 			AndroidJavaClass jc1 = new AndroidJavaClass ("com.oas.emailcompose.EmailActivity");
 			AndroidJavaObject jo1 = jc1.CallStatic < AndroidJavaObject > ("instance", new object[] {});
 			jo1.Call("sendEmail", AdNetworkID_Android.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME ,AdNetworkID_Android.EMAIL_VERSION,"feedback@studio.example");

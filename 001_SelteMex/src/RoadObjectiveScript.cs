@@ -161,9 +161,9 @@ public class RoadObjectiveScript : MonoBehaviour
             L1G8.GetComponent<BoxCollider>().enabled = false;
             L1G9.GetComponent<BoxCollider>().enabled = false;
             L1G10.GetComponent<BoxCollider>().enabled = false;
-            // Shown again on every frame this check passes. For Level3 and Level5 the branch below
-            // hides it only the first time, so from the next frame it stays visible.
-            Lane2SmallGray.SetActive(true);
+            // Shown once, before the level's stage-1 latch is set, so the branches below and later
+            // stages can hide it for good.
+            if (!Condition5Entered) Lane2SmallGray.SetActive(true);
 
 
             // Level3 ends at this stage, so the parking area opens straight after lane 1.

@@ -24,15 +24,14 @@ public class RollerScript : MonoBehaviour {
 		if (other.gameObject.name == "boat3") {
 			
 		}
-		if (other.gameObject.name == "boat3") 
+		if (other.gameObject.name == "boat3" && gameObject.name != "Lane2RollerGray") 
 		{
 			print("boat3 entered on L1");
 			Lane1SmallGray.transform.FindChild(gameObject.name).GetComponent<MeshRenderer> ().enabled = false;
 			gameObject.transform.GetComponent<MeshRenderer> ().enabled = true;
 		}
 		if (other.gameObject.name == "boat3") {
-			// Also swaps on lane 2 when this object is named Lane2RollerGray. The lookup above
-			// still runs first on lane 1.
+			// Swaps on lane 2 instead when this object is named Lane2RollerGray.
 			if (gameObject.name == "Lane2RollerGray") {
 				Lane2SmallGray.transform.FindChild (gameObject.name).GetComponent<MeshRenderer> ().enabled = false;
 				gameObject.transform.GetComponent<MeshRenderer> ().enabled = true;

@@ -84,7 +84,7 @@ public class SelteMexInitializer : PELDERIXNetworkHandlerDelegate
 				MelrovikAds.onApplicationQuit ();
 		}
 		
-		void onApplicationPause (bool isPaused)
+		void OnApplicationPause (bool isPaused)
 		{
 				MelrovikAds.onApplicationPause (isPaused);
 		}

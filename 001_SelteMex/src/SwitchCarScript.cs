@@ -169,10 +169,10 @@ public class SwitchCarScript : MonoBehaviour {
 		isRotateRight=false;
 	}
 	public void SwingOpen(){
-		// A single 5% slerp from this object's rotation toward 90° about y. Reaching the target
+		// A single 5% slerp from MainBeam's rotation toward 90° about y. Reaching the target
 		// takes repeated calls.
 		Quaternion tartget=Quaternion.AngleAxis(90,Vector3.up);;
-		MainBeam.transform.rotation = Quaternion.Slerp(transform.rotation, tartget,0.05f);;	
+		MainBeam.transform.rotation = Quaternion.Slerp(MainBeam.transform.rotation, tartget,0.05f);;	
 	}
 	// Update is called once per frame
 	void Update () {

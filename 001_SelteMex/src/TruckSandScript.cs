@@ -66,7 +66,6 @@ public class TruckSandScript : MonoBehaviour {
 			StartCoroutine(WaitForDown1());
 			TruckSand.animation["down1"].speed=-1;
 			TruckSand.animation.Play("down1");
-			StartCoroutine(WaitForDown1());
 			Sand.GetComponent<SandPickScript>().count=Sand.GetComponent<SandPickScript>().count+1;
 			BuckSand.SetActive(false);
 			StartCoroutine(Truck2Start());
