@@ -12,7 +12,7 @@ public class Button : MonoBehaviour{
 		Screen.orientation = ScreenOrientation.Landscape;
           // Needs a SpriteRenderer on the same object; createRect reads its sprite size each
           // frame.
-          render = (SpriteRenderer)((SpriteRenderer)gameObject.GetComponent<SpriteRenderer>()).renderer;
+          render = gameObject.GetComponent<SpriteRenderer>();
         
 	}
 	

@@ -22,14 +22,14 @@ public class FPSWalker: MonoBehaviour
 		// Gravity is applied even when grounded. This keeps the controller pressed down, so
 		// CollidedBelow keeps being reported.
 		moveDirection.y -= gravity * Time.deltaTime;
-		var controller = (CharacterController) GetComponent(typeof(CharacterController));
+		var controller = GetComponent<CharacterController>();
 		var flags = controller.Move(moveDirection * Time.deltaTime);
-		grounded = ((((int) flags) & (((int) CollisionFlags.CollidedBelow))) != 0);
+		grounded = (flags & CollisionFlags.CollidedBelow) != 0;
 	}
 
 	public virtual void Awake()
 	{
-		var controller = (CharacterController) GetComponent(typeof(CharacterController));
+		var controller = GetComponent<CharacterController>();
 		// Adds the controller that FixedUpdate expects to find.
 		if (!controller)
 		{

@@ -15,14 +15,14 @@ public class MainMenuButtonScript : MonoBehaviour {
 
 
 	void Start () {
-		PlayButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(PlayButtonClickListener);
-		PlayButton.GetComponent<DialogButton>().TouchUp_Click_Event +=	new System.Action<GameObject>(PlayButtonUpClickListener);
+		PlayButton.GetComponent<DialogButton>().TouchDown_Click_Event +=PlayButtonClickListener;
+		PlayButton.GetComponent<DialogButton>().TouchUp_Click_Event +=PlayButtonUpClickListener;
 		
-		MoreAppsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(MoreAppsButtonClickListener);
-		MoreAppsButton.GetComponent<DialogButton>().TouchUp_Click_Event +=new System.Action<GameObject>(MoreAppsButtonUpClickListener);
+		MoreAppsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=MoreAppsButtonClickListener;
+		MoreAppsButton.GetComponent<DialogButton>().TouchUp_Click_Event +=MoreAppsButtonUpClickListener;
 		
-		RateUsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(RateUsButtonClickListener);
-		RateUsButton.GetComponent<DialogButton>().TouchUp_Click_Event +=new System.Action<GameObject>(RateUsButtonUpClickListener);
+		RateUsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=RateUsButtonClickListener;
+		RateUsButton.GetComponent<DialogButton>().TouchUp_Click_Event +=RateUsButtonUpClickListener;
 	}
 
 	public void MoreAppsButtonClickListener(GameObject Sender)

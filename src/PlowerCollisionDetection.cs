@@ -14,7 +14,7 @@ public class PlowerCollisionDetection : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		tConttroller = gameObject.GetComponent<TruckController>() as TruckController;
+		tConttroller = gameObject.GetComponent<TruckController>();
 
 		scaleOffset = GameObject.Find("road mud1").transform.localScale.y/125.0f;
 		scaleOffsetSand = 0.0033333334f;

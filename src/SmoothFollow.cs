@@ -75,7 +75,7 @@ public class SmoothFollow: MonoBehaviour
 			// GameObject.Find only returns active objects, so this object must still be active
 			// here.
 			GameObject.Find("Trailer Pointer").SetActive(false);
-			((AudioSource) GameObject.Find("EngineStartSound").GetComponent(typeof(AudioSource))).audio.Play();
+			GameObject.Find("EngineStartSound").GetComponent<AudioSource>().Play();
 			excavator.SetActive(false);
 			target = trailer.transform;
 			excavatorParking.SetActive(false);

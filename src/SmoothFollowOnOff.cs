@@ -18,7 +18,7 @@ public class SmoothFollowOnOff: MonoBehaviour
 	public virtual void EnableSmoothFollow()
 	{
 		print("Enable Follow");
-		((SmoothFollow) MC.GetComponent(typeof(SmoothFollow))).enabled = true;
+		MC.GetComponent<SmoothFollow>().enabled = true;
 		isenable = false;
 		InsideCam.SetActive(false);
 	}
@@ -26,7 +26,7 @@ public class SmoothFollowOnOff: MonoBehaviour
 	public virtual void DisableSmoothFollow()
 	{
 		print("Disable Follow");
-		((SmoothFollow) MC.GetComponent(typeof(SmoothFollow))).enabled = false;
+		MC.GetComponent<SmoothFollow>().enabled = false;
 		isenable = true;
 		InsideCam.SetActive(true);
 	}

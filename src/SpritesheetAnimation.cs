@@ -96,12 +96,12 @@ public class SpritesheetAnimation : MonoBehaviour {
 	private float getX(float valX)
 	{
 		float result = (valX/800)*100;
-		return  ((float)result/100)*Screen.width;
+		return  (result/100)*Screen.width;
 	}
 	
 	private float getY(float valY)
 	{
 		float result = (valY/480)*100;
-		return  ((float)result/100)*Screen.height;
+		return  (result/100)*Screen.height;
 	}
 }

@@ -57,12 +57,12 @@ public class StarScriptHandler : MonoBehaviour {
 		}
 		// Hides children 0 to 5, so every marker needs at least six children.
 		for (int i = x; i < stars.Length; i++) {
-			(stars[i].transform.GetChild(0).transform).gameObject.SetActive(false);
-			(stars[i].transform.GetChild(1).transform).gameObject.SetActive(false);
-			(stars[i].transform.GetChild(2).transform).gameObject.SetActive(false);
-			(stars[i].transform.GetChild(3).transform).gameObject.SetActive(false);
-			(stars[i].transform.GetChild(4).transform).gameObject.SetActive(false);
-			(stars[i].transform.GetChild(5).transform).gameObject.SetActive(false);
+			stars[i].transform.GetChild(0).gameObject.SetActive(false);
+			stars[i].transform.GetChild(1).gameObject.SetActive(false);
+			stars[i].transform.GetChild(2).gameObject.SetActive(false);
+			stars[i].transform.GetChild(3).gameObject.SetActive(false);
+			stars[i].transform.GetChild(4).gameObject.SetActive(false);
+			stars[i].transform.GetChild(5).gameObject.SetActive(false);
 		}
 		
 	}
