@@ -47,21 +47,6 @@ public class Car: MonoBehaviour
 			GetCollider(3).motorTorque = power;
 		}
 
-		var LEVERS = 0.0f;
-		if (Input.GetKey(KeyCode.UpArrow))
-		{
-			LEVERS = wheels[0].transform.localPosition.x;
-		}
-
-		var LEVER1 = wheels[0].transform.localPosition.x;
-		var LEVER2 = 5.340708f;
-		var LEVER3 = (-LEVERS - -LEVER1) / LEVER2;
-		var LEVERV = 0.0f;
-
-		if (LEVER3 < 0) LEVERV = LEVER3 * -360;
-		else 
-		if (LEVER3 > 0) LEVERV = LEVER3 * 360;
-
 		wheels[0].transform.localEulerAngles = new Vector3(0, GetCollider(0).steerAngle, 0);
 		wheels[1].transform.localEulerAngles = new Vector3(0, GetCollider(1).steerAngle, 0);	
 		// The rpm times 6 gives degrees per second, because 360 / 60 = 6.
@@ -73,6 +58,6 @@ public class Car: MonoBehaviour
 
 	public virtual WheelCollider GetCollider(int n)
     {		
-		return (WheelCollider) wheelColliders[n].gameObject.GetComponent(typeof(WheelCollider));
+		return wheelColliders[n].gameObject.GetComponent<WheelCollider>();
 	}
 }

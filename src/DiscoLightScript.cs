@@ -24,11 +24,8 @@ public class DiscoLightScript : MonoBehaviour
 	/// </summary>
 	IEnumerator StrobeLights()
 	{
-		int x = 1;
-		
-		// x starts at 1 and only grows, so the loop never ends on its own. It stops when this
-		// object is deactivated or destroyed.
-		while (x > 0)
+		// The loop never ends on its own. It stops when this object is deactivated or destroyed.
+		while (true)
 		{
 			Light1.SetActive(true);
 			yield return new WaitForSeconds(timeVar);
@@ -71,8 +68,6 @@ public class DiscoLightScript : MonoBehaviour
 			yield return new WaitForSeconds(timeVar);
 			Light6.GetComponent<Light>().intensity = 1.0f;
 			Light6.SetActive(false);
-			
-			x++;
 		}
 	}
 	

@@ -32,7 +32,6 @@ public class TimerScript : MonoBehaviour {
 		int minute = time / 60;
 		int second = time % 60;
 		// Seconds are padded to two digits, so 125 gives "2:05".
-		string minutesSeconds = minute + ":"+ second.ToString("00");
-		return minutesSeconds;
+		return minute + ":"+ second.ToString("00");
 	}
 }

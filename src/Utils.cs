@@ -7,37 +7,26 @@ public class Utils{
 	 * Used to get width of screen view
 	 */
 	public static float getX(float valX){
-		float retVal;
 		// Maps an x on a 960-wide layout to screen pixels. 480 on a 1280-wide screen gives 640.
 		float temp = (valX/960)*100;
-		retVal = ((temp/100)*Screen.width);
-		return retVal;
+		return ((temp/100)*Screen.width);
 	}
 	
 	public static float getMultiResX(float valX){
-		float retVal;
-		
 		// Scales by the screen aspect relative to 960:640 (1.5). On 16:9 (about 1.778), 100
 		// becomes about 118.5.
-		retVal = (valX * 640f/ 960f * Screen.width / Screen.height);
-		
-		return retVal;
+		return (valX * 640f/ 960f * Screen.width / Screen.height);
 	}
 	
 	public static float getMultiResY(float valY){
-		float retVal;
 		// Inverse of getMultiResX, for y. On a wider screen than 1.5 the result shrinks.
-		retVal = (valY * 960f/ 640f * Screen.height / Screen.width);
-		
-		return retVal;
+		return (valY * 960f/ 640f * Screen.height / Screen.width);
 	}
 	
 	public static float getY(float valY){
-		float retVal;
 		float temp = (valY/640)*100;
 		// Maps a y on a 640-high layout to pixels. 320 on a 720-high screen gives 360.
-		retVal = ((temp/100)*Screen.height);
-		return retVal;
+		return ((temp/100)*Screen.height);
 	}
 	
 	public bool isBackKeyPressed(){
@@ -49,19 +38,13 @@ public class Utils{
 	/// Same mapping as getX and getY.
 	/// </summary>
 	public static float percX(float valX){
-		float retVal;
 		float temp = (valX/960)*100;
-		retVal = ((temp/100)* Screen.width);
-		
-		return retVal;
+		return ((temp/100)* Screen.width);
 	}
 	
 	public static float percY(float valY){
-		float retVal;
 		float temp = (valY/640)*100;
-		retVal = ((temp/100)*Screen.height);
-		
-		return retVal;
+		return ((temp/100)*Screen.height);
 	}
 	
 	public static Vector3 getVector3(Vector3 vect){
@@ -71,10 +54,8 @@ public class Utils{
 	
 	public static void makeMultiresObject(Transform obj){
 		float xVal = obj.localScale.x;
-		float yVal = obj.localScale.y;
 		
 		float xMultResVal = (xVal * (640f/960) * Screen.width / Screen.height);
-		float yMultResVal = (yVal * (960f/640) * Screen.width / Screen.height);
 		
 		// Only x of scale and position is stretched by aspect. y and z are kept.
 		obj.localScale = new Vector3(xMultResVal, obj.localScale.y, obj.localScale.z);
@@ -87,19 +68,16 @@ public class Utils{
 	public static float getMultiObjectX(Transform obj){
 		float xVal = obj.localScale.x;
 		
-		float xMultResVal = (xVal * (640f/960) * Screen.width / Screen.height);
-		return xMultResVal;
+		return (xVal * (640f/960) * Screen.width / Screen.height);
 	}
 	
 	public static float getMultiObjectY(Transform obj){
 		float yVal = obj.localScale.y;
-		float yMultResVal = (yVal * (960f/640) * Screen.width / Screen.height);
-		return yMultResVal;
+		return (yVal * (960f/640) * Screen.width / Screen.height);
 	}
 	
 	public static float getMultiObjPosX(float x){
-		float xVal = x * (640f/960) * Screen.width / Screen.height;
-		return xVal;
+		return x * (640f/960) * Screen.width / Screen.height;
 	}
 	
 	public static bool isInternetConnected(){

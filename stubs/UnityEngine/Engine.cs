@@ -42,11 +42,10 @@ namespace UnityEngine
 		public static Vector3 acceleration { get { return Host.acceleration; } }
 		public static float GetAxis(string axisName) { float v; return Host.axes.TryGetValue(axisName, out v) ? v : 0; }
 		public static bool GetKey(string name) { return Host.keys.Contains(name); }
-		public static bool GetKey(KeyCode key) { return Host.keys.Contains(KeyName(key)); }
 		public static bool GetKeyDown(KeyCode key) { return Host.keysDown.Contains(KeyName(key)); }
 		public static bool GetButton(string buttonName) { return Host.keys.Contains(buttonName); }
-		// Unity's key names: "space", "up", "escape".
-		public static string KeyName(KeyCode key) { return key == KeyCode.UpArrow ? "up" : key.ToString().ToLowerInvariant(); }
+		// Unity's key names: "space", "escape".
+		public static string KeyName(KeyCode key) { return key.ToString().ToLowerInvariant(); }
 	}
 
 	public static class PlayerPrefs
@@ -171,7 +170,7 @@ namespace UnityEngine
 	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, Landscape = 3, LandscapeRight = 4, AutoRotation = 5 }
 	public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, UpArrow = 273 }
+	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
