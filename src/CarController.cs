@@ -41,7 +41,7 @@ public class CarController : MonoBehaviour {
 	public float totalRotation;
 	private bool reachedMaxRotation;
 	private bool isMouseUp;
-	private int platform;
+	private RuntimePlatform platform;
 	private RaycastHit hitt;
 	public int i;
 	private RaycastHit hit;
@@ -95,8 +95,7 @@ public class CarController : MonoBehaviour {
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes = false;
-		// Stored as an int so Update can compare it against raw RuntimePlatform values.
-		platform = (int)Application.platform;
+		platform = Application.platform;
 		carscript = (CarController) transform.GetComponent("CarController");
 		flag=false;
 		
@@ -117,20 +116,17 @@ public class CarController : MonoBehaviour {
 		// lands it at the same distance from the camera.
 		Vector3 temp= Camera.main.WorldToScreenPoint(gas.transform.position);
 		temp.x=Screen.width- Utils.getX(70);
-		Vector3 temp2=Camera.main.ScreenToWorldPoint(temp);
-		gas.transform.position=temp2;
+		gas.transform.position=Camera.main.ScreenToWorldPoint(temp);
 		
 		
 		temp= Camera.main.WorldToScreenPoint(breakpad.transform.position);
 		temp.x=Screen.width- Utils.getX(180);
-		temp2=Camera.main.ScreenToWorldPoint(temp);
-		breakpad.transform.position=temp2;
+		breakpad.transform.position=Camera.main.ScreenToWorldPoint(temp);
 		
 		
 		temp= Camera.main.WorldToScreenPoint(GameObject.Find ("gear").transform.position);
 		temp.x=Screen.width- Utils.getX(80);
-		temp2=Camera.main.ScreenToWorldPoint(temp);
-		GameObject.Find ("gear").transform.position=temp2;
+		GameObject.Find ("gear").transform.position=Camera.main.ScreenToWorldPoint(temp);
 		
 		for(int i=0;i<Camera.allCameras.Length;i++)
 		{
@@ -169,7 +165,7 @@ public class CarController : MonoBehaviour {
 			enginePower = 20.0f;
 		}
 
-		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1 ? true : false;
+		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 
 		sound_carIdle = Resources.Load("Sounds/Car Idle", typeof(AudioClip)) as AudioClip;
 		handleTexture = Resources.Load("handle", typeof(Texture2D)) as Texture2D;
@@ -199,7 +195,7 @@ public class CarController : MonoBehaviour {
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes = false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
 		carscript = (CarController) transform.GetComponent("CarController");
 		flag=false;
 
@@ -224,20 +220,17 @@ public class CarController : MonoBehaviour {
 
 		Vector3 temp= Camera.main.WorldToScreenPoint(gas.transform.position);
 		temp.x=Screen.width- Utils.getX(70);
-		Vector3 temp2=Camera.main.ScreenToWorldPoint(temp);
-		gas.transform.position=temp2;
+		gas.transform.position=Camera.main.ScreenToWorldPoint(temp);
 		
 
 		temp= Camera.main.WorldToScreenPoint(breakpad.transform.position);
 		temp.x=Screen.width- Utils.getX(180);
-		temp2=Camera.main.ScreenToWorldPoint(temp);
-		breakpad.transform.position=temp2;
+		breakpad.transform.position=Camera.main.ScreenToWorldPoint(temp);
 
 		
 		temp= Camera.main.WorldToScreenPoint(GameObject.Find ("gear").transform.position);
 		temp.x=Screen.width- Utils.getX(80);
-		temp2=Camera.main.ScreenToWorldPoint(temp);
-		GameObject.Find ("gear").transform.position=temp2;
+		GameObject.Find ("gear").transform.position=Camera.main.ScreenToWorldPoint(temp);
 		
 		for(int i=0;i<Camera.allCameras.Length;i++)
 		{
@@ -261,7 +254,7 @@ public class CarController : MonoBehaviour {
 			enginePower = 35.0f;
 		}
 
-		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1 ? true : false;
+		isFourWheelDrive = PlayerPrefs.GetInt("fourwheeldrive") == 1;
 
 		sound_carIdle = Resources.Load("Sounds/Car Idle", typeof(AudioClip)) as AudioClip;
 		handleTexture = Resources.Load("handle", typeof(Texture2D)) as Texture2D;
@@ -290,11 +283,11 @@ public class CarController : MonoBehaviour {
 		soundPlay = true;
 	}
 
-	public void isGameStarted(bool temp)
+	public void isGameStarted(bool started)
 	{
-		isGameStart = temp;
-		StartTheCar = temp;
-		EngineStart = !temp;
+		isGameStart = started;
+		StartTheCar = started;
+		EngineStart = !started;
 	}
 
 	void Awake()
@@ -327,12 +320,12 @@ public class CarController : MonoBehaviour {
 			Touch touch;
 			int touchCount = Input.touchCount; 
 			
-			// On platforms 11 and 8 no touch, and with the mouse no button held, means every control
+			// On Android and iPhone no touch, and with the mouse no button held, means every control
 			// is released, so lifting a finger off-screen or releasing the button off the control
 			// still stops gas and brake.
 			if (touchCount == 0)
 			{
-				if(platform == 11 || platform == 8 || !Input.GetMouseButton(0))
+				if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer || !Input.GetMouseButton(0))
 				{
 					power = 0;
 					brake = 0;
@@ -346,8 +339,8 @@ public class CarController : MonoBehaviour {
 			// soon as gas is released.
 			touchDown = false;
 
-			// Platforms 0 and 7 use the mouse; every other value takes the touch branch.
-			if(platform==0 || platform ==7)
+			// The editors use the mouse; every other platform takes the touch branch.
+			if(platform==RuntimePlatform.OSXEditor || platform ==RuntimePlatform.WindowsEditor)
 			{
 				
 				ray = hcamera.ScreenPointToRay(Input.mousePosition);
@@ -558,7 +551,7 @@ public class CarController : MonoBehaviour {
 			
 			
 			// Gear gives plus or minus 0.6, so with enginePower 35 the motor torque is 21 or -21.
-			power = power * enginePower * 1.0f;
+			power = power * enginePower;
 
 
 

@@ -40,9 +40,9 @@ public class LevelSelectionSceneScript : MonoBehaviour,IuserInIcentivizedCallbac
 
 
 
-		VideoButton.GetComponent<DialogButton> ().TouchDown_Click_Event += new System.Action<GameObject> (VideoButtonClickListener);
-		Valsalin1.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(Valsalin1ClickListener);
-		Valsalin2.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(Valsalin2ClickListener);
+		VideoButton.GetComponent<DialogButton> ().TouchDown_Click_Event += VideoButtonClickListener;
+		Valsalin1.GetComponent<DialogButton>().TouchDown_Click_Event += Valsalin1ClickListener;
+		Valsalin2.GetComponent<DialogButton>().TouchDown_Click_Event += Valsalin2ClickListener;
 	}
 
 	public void incentivizeUsers() {
@@ -100,20 +100,20 @@ public class LevelSelectionSceneScript : MonoBehaviour,IuserInIcentivizedCallbac
 		audio.PlayOneShot (sound_touch);
 	}
 
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int pictureIndex)
 	{
 		audio.PlayOneShot (sound_touch);
 		// Picture indices are zero-based, so picture i plays only when i is below unlockedLevels.
-		if(temp < unlockedLevels)
+		if(pictureIndex < unlockedLevels)
 		{
 			// Flurry events are sent only from Android devices, not from the editor.
 			if(Application.platform == RuntimePlatform.Android && !Application.isEditor)
 			{
-				FlurryAgent.Instance.logEvent("selectedLevel"+temp);
+				FlurryAgent.Instance.logEvent("selectedLevel"+pictureIndex);
 			}
 			// Stored as index plus 4, so picture 0 saves 4. It is written and saved before the
 			// scene changes.
-			PlayerPrefs.SetInt("level", temp+4);
+			PlayerPrefs.SetInt("level", pictureIndex+4);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
 			Application.LoadLevel(2);
@@ -127,11 +127,11 @@ public class LevelSelectionSceneScript : MonoBehaviour,IuserInIcentivizedCallbac
 		}
 	}
 
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlockedCount)
 	{
-		// Locks from index temp upward are shown. With 3 unlocked, Locks[3] onward are active and
-		// pictures 0–2 can be played. Lower locks keep their state from the scene.
-		for(int i=temp; i < Locks.Length; i++)
+		// Locks from index unlockedCount upward are shown. With 3 unlocked, Locks[3] onward are
+		// active and pictures 0–2 can be played. Lower locks keep their state from the scene.
+		for(int i=unlockedCount; i < Locks.Length; i++)
 		{
 			Locks[i].SetActive(true);
 		}

@@ -171,8 +171,8 @@ public class SwitchCarScript : MonoBehaviour {
 	public void SwingOpen(){
 		// A single 5% slerp from MainBeam's rotation toward 90° about y. Reaching the target
 		// takes repeated calls.
-		Quaternion tartget=Quaternion.AngleAxis(90,Vector3.up);;
-		MainBeam.transform.rotation = Quaternion.Slerp(MainBeam.transform.rotation, tartget,0.05f);;	
+		Quaternion target=Quaternion.AngleAxis(90,Vector3.up);
+		MainBeam.transform.rotation = Quaternion.Slerp(MainBeam.transform.rotation, target,0.05f);	
 	}
 	// Update is called once per frame
 	void Update () {
@@ -677,7 +677,7 @@ public class SwitchCarScript : MonoBehaviour {
 		
 		if(Application.loadedLevelName=="Level1"){
 			// selectedCar still refers to the excavator here. These moves must stay before the
-			// switch at line 665.
+			// switch to Car2 below.
 			GP.GetComponent<GamePlayScript>().selectedCar.transform.localPosition=OriginalPositionExcavator;
 		}
 		else if(Application.loadedLevelName=="Level2"){
@@ -731,7 +731,7 @@ public class SwitchCarScript : MonoBehaviour {
 		
 		// The mode and selected car are stored in PlayerPrefs, so they outlive this scene.
 		PlayerPrefs.SetInt("mode",1);
-		// From here on, selectedCar means Car2, including the kinematic reset at line 694.
+		// From here on, selectedCar means Car2, including the kinematic reset below.
 		GP.GetComponent<GamePlayScript>().selectedCar=Car2;
 		
 		GameObject.Find("boat2").GetComponent<CarController>().enabled=true;
