@@ -1,4 +1,4 @@
-// Jobs 9-19: stars, bus selection and placement, objective, loading and the bus levels.
+// Stars, bus selection and placement, objective, loading and the bus levels.
 using SelteMex;
 using UnityEngine;
 using UnityEngine.UI;

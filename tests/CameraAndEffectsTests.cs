@@ -1,4 +1,4 @@
-// Jobs 29-33: cameras, keyboard car and walker, traffic, effects and the sprite button.
+// Cameras, keyboard car and walker, traffic, effects and the sprite button.
 using UnityEngine;
 using Xunit;
 

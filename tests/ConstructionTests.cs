@@ -1,5 +1,5 @@
-// Jobs 20-25: driving, the level hub, the excavator's docking and arm, sand and truck, road
-// building and the parking finish.
+// Driving, the level hub, the excavator's docking and arm, sand and truck, road building and the
+// parking finish.
 using UnityEngine;
 using Xunit;
 

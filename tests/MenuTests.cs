@@ -1,4 +1,4 @@
-// Jobs 1-8: main menu, ads start, rate-us dialog, level selection and area unlocks.
+// Main menu, ads start, rate-us dialog, level selection and area unlocks.
 using SelteMex;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 24-28: road building, the parking finish, the excavator, the brick wall and the plower.
+// Road building, the parking finish, the excavator, the brick wall and the plower.
 using UnityEngine;
 using Xunit;
 

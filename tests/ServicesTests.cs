@@ -1,4 +1,4 @@
-// Jobs 34-37: the tween path, the services panel, in-app purchase and the screen helpers.
+// The tween path, the services panel, in-app purchase and the screen helpers.
 using Holoville.HOTween.Path;
 using SelteMex;
 using UnityEngine;
