@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Car: MonoBehaviour
 {
 	public Transform[] wheelColliders;
@@ -11,12 +10,12 @@ public class Car: MonoBehaviour
 	public float steer;
 	public float maxSteer = 20.0f;
 
-	public virtual void Start()
+	public void Start()
 	{
 		rigidbody.centerOfMass = new Vector3(0, 2, 0);
 	}
 
-	public virtual void Update()
+	public void Update()
 	{
 		rigidbody.centerOfMass = new Vector3(0, -1, 0);
 		// Full throttle at 60 fps with enginePower 150 gives 150 / 60 * 115 = 287.5 torque.
@@ -56,7 +55,7 @@ public class Car: MonoBehaviour
 		wheels[3].transform.Rotate((GetCollider(3).rpm * 6) * Time.deltaTime, 0, 0);
 	}
 
-	public virtual WheelCollider GetCollider(int n)
+	public WheelCollider GetCollider(int n)
     {		
 		return wheelColliders[n].gameObject.GetComponent<WheelCollider>();
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class FPSWalker: MonoBehaviour
 {
 	public float speed = 6.0f;
@@ -9,7 +8,7 @@ public class FPSWalker: MonoBehaviour
 	private Vector3 moveDirection = Vector3.zero;
 	private bool grounded = false;
 
-	public virtual void FixedUpdate()
+	public void FixedUpdate()
 	{
 		// Input is read only on the ground, so velocity and jump carry through the air.
 		if (grounded)
@@ -27,7 +26,7 @@ public class FPSWalker: MonoBehaviour
 		grounded = (flags & CollisionFlags.CollidedBelow) != 0;
 	}
 
-	public virtual void Awake()
+	public void Awake()
 	{
 		var controller = GetComponent<CharacterController>();
 		// Adds the controller that FixedUpdate expects to find.

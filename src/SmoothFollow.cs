@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 [AddComponentMenu("Camera-Control/Smooth Follow")]
 public class SmoothFollow: MonoBehaviour
 {
@@ -16,7 +15,7 @@ public class SmoothFollow: MonoBehaviour
 	public GameObject trailer;
 	public Transform controls;
 
-	public virtual void LateUpdate()
+	public void LateUpdate()
 	{
 		// Without a target the camera keeps its last pose.
 		if (!target) return;
@@ -43,12 +42,12 @@ public class SmoothFollow: MonoBehaviour
 	/// <summary>
 	/// Sent after the hand-over to the trailer (Car2); CameraSwitch1 follows the excavator again.
 	/// </summary>
-	public virtual void CameraSwitch()
+	public void CameraSwitch()
 	{
 		target = trailer.transform;
 	}
 
-	public virtual void CameraSwitch1()
+	public void CameraSwitch1()
 	{
 		target = excavator.transform;
 	}
@@ -57,7 +56,7 @@ public class SmoothFollow: MonoBehaviour
 	/// Only 1 (excavator) and 2 (trailer) do anything. controls must have at least num+1 children:
 	/// child num-1 is hidden and child num is shown.
 	/// </summary>
-	public virtual void ResetTarget(int num)
+	public void ResetTarget(int num)
 	{
 		if (num == 1)
 		{

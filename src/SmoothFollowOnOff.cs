@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class SmoothFollowOnOff: MonoBehaviour
 {
 	public GameObject MC;
@@ -10,12 +9,12 @@ public class SmoothFollowOnOff: MonoBehaviour
 	public GameObject InsideCam;
 	private bool isenable;
 
-	public virtual void Start()
+	public void Start()
 	{
 		isenable = false;
 	}
 
-	public virtual void EnableSmoothFollow()
+	public void EnableSmoothFollow()
 	{
 		print("Enable Follow");
 		MC.GetComponent<SmoothFollow>().enabled = true;
@@ -23,7 +22,7 @@ public class SmoothFollowOnOff: MonoBehaviour
 		InsideCam.SetActive(false);
 	}
 
-	public virtual void DisableSmoothFollow()
+	public void DisableSmoothFollow()
 	{
 		print("Disable Follow");
 		MC.GetComponent<SmoothFollow>().enabled = false;
@@ -31,7 +30,7 @@ public class SmoothFollowOnOff: MonoBehaviour
 		InsideCam.SetActive(true);
 	}
 
-	public virtual void Update()
+	public void Update()
 	{
 		// While the inside view is on, the main camera is pinned to Inside's position every frame.
 		if (isenable == true)
